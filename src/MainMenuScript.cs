@@ -96,8 +96,7 @@ public class MainMenuScript : MonoBehaviour
 			}
   
     
-    // -1 equals SleepTimeout.NeverSleep.
-    Screen.sleepTimeout = -1; //To keep the screen ON always
+    Screen.sleepTimeout = SleepTimeout.NeverSleep; //To keep the screen ON always
     
     // The height keeps the button art's 200:67 aspect. For example, a 1280-wide screen gives 153.6
     // x about 51.5 px.

@@ -101,6 +101,11 @@ namespace UnityEngine
 		public static int width = 1280, height = 720, sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class Time
 	{
 		public static float timeScale = 1, realtimeSinceStartup;
